@@ -40,6 +40,8 @@ public class GarageTests : GameTest {
 		Assert.True(Shown("NotEoughMoney"));
 		Run("wait 0.2");
 		Assert.False(Shown("NotEoughMoney"));
+		Run("click BuyCar", "wait 1.9");
+		Assert.True(Shown("NotEoughMoney"));
 	}
 
 	[Fact]
