@@ -102,10 +102,6 @@ namespace UnityEngine {
 	public class Component {
 		public GameObject gameObject;
 
-		public Transform transform {
-			get { return gameObject.transform; }
-		}
-
 		public T GetComponent<T>() where T : class {
 			return gameObject.GetComponent<T>();
 		}
@@ -210,8 +206,10 @@ namespace UnityEngine {
 
 namespace UnityEngine.UI {
 
+	/// <summary>
+	/// The value stays between 0 and maxValue.
+	/// </summary>
 	public class Slider : Component {
-		public float minValue;
 		float max = 1;
 		float current;
 
@@ -225,7 +223,7 @@ namespace UnityEngine.UI {
 
 		public float value {
 			get { return current; }
-			set { current = Math.Clamp(value, minValue, max); }
+			set { current = Math.Clamp(value, 0, max); }
 		}
 	}
 
