@@ -203,7 +203,9 @@ public class Game {
 				car.AddComponent<Airtime>();
 			}
 			Levels_Script levels = Make("Levels_Script").AddComponent<Levels_Script>();
-			Make("Obstacle").AddComponent<Obstacle>().gameObject.AddComponent<Collider>();
+			GameObject obstacle = Make("Obstacle");
+			obstacle.AddComponent<Obstacle>();
+			obstacle.AddComponent<Collider>();
 			if (level == 1) {
 				levels.starting_points = Row("Start", false);
 				levels.end_Points = Row("End", false);
