@@ -4,7 +4,6 @@ using UnityEngine.Advertisements;
 using Heyzap;
 using StartApp;
 using System;
-using System.Collections.Generic;
 
 
 /// <summary>
@@ -68,15 +67,7 @@ public class MainMenu : MonoBehaviour {
 		AppLovin.InitializeSdk();
 		AppLovin.PreloadInterstitial();
 
-		// Vungle.init takes an array of placement IDs, and this dictionary exists only to build
-		// that array.
-		Dictionary<string, bool> placements = new Dictionary<string, bool>();
-		placements.Add("DEFAULT41708", false);
-
-		string[] placementIds = new string[placements.Keys.Count];
-		placements.Keys.CopyTo(placementIds, 0);
-
-		Vungle.init ("YOUR_VUNGLE_APP_ID", placementIds); 
+		Vungle.init ("YOUR_VUNGLE_APP_ID", new string[] { "DEFAULT41708" }); 
 
 		Vungle.loadAd("DEFAULT41708");
 
