@@ -52,7 +52,7 @@ public class General : MonoBehaviour {
    /// The complete branch runs every frame, so without this guard the payout would be added again
    /// each frame.
    /// </summary>
-   bool money;
+   bool paid;
 
    public GameObject[] Cars;
    public GameObject Cameraa;
@@ -92,7 +92,7 @@ public class General : MonoBehaviour {
         admob.Admob.Instance().removeBanner("defaultBanner");
 
 		once = false;
-        money = false;
+        paid = false;
 		complete = false;
 		failed = false;
 		next = false;
@@ -215,9 +215,9 @@ public class General : MonoBehaviour {
 			SpeedBonus.text=Airtime.finalspeedbonus.ToString("F2");
 			Airtimeer.text = Airtime.finalairbonus.ToString("F2");
 			TotalPoints.text = points.ToString("F2");
-			if(!money){
+			if(!paid){
 				PlayerPrefs.SetFloat("money",PlayerPrefs.GetFloat("money")+points);
-				money=true;
+				paid=true;
 			}
 			ScoringFunction();
 
