@@ -9,14 +9,14 @@ public class Vehicle_Script : MonoBehaviour
     public GameObject NotEoughMoney;
 
     /// <summary>
-    /// Needs at least five entries; index playerint - 1 is the car shown and the other four are
+    /// Needs at least five entries; index carNumber - 1 is the car shown and the other four are
     /// hidden.
     /// </summary>
     public GameObject[] cars;
     /// <summary>
     /// Kept in the range 1 to 5; Next and Previous wrap around at both ends.
     /// </summary>
-    private int playerint;
+    private int carNumber;
 
     public GameObject NextButton;
     public GameObject PreviousButton;
@@ -35,7 +35,7 @@ public class Vehicle_Script : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        playerint = 1;
+        carNumber = 1;
         timer = 2;
 
         // Clears the "defaultBanner" AdMob banner while this screen is open.
@@ -61,9 +61,9 @@ public class Vehicle_Script : MonoBehaviour
 
         // A missing "money" key reads as 0; "F2" shows two decimals, so 1234.5 shows as "1234.50".
         Money.text = PlayerPrefs.GetFloat("money").ToString("F2");
-        // The screen is rebuilt every frame from playerint and the saved keys, so a purchase or a
+        // The screen is rebuilt every frame from carNumber and the saved keys, so a purchase or a
         // Next or Previous press shows on the following frame without any other refresh.
-        switch (playerint)
+        switch (carNumber)
         {
             
             // Car 1 has no ownership key and is always playable.
@@ -180,25 +180,25 @@ public class Vehicle_Script : MonoBehaviour
 
     public void Next()
     {
-        if (playerint == 5)
+        if (carNumber == 5)
         {
-            playerint = 1;
+            carNumber = 1;
         }
         else
         {
-            playerint += 1;
+            carNumber += 1;
         }
     }
 
     public void Previous()
     {
-        if (playerint == 1)
+        if (carNumber == 1)
         {
-            playerint = 5;
+            carNumber = 5;
         }
         else
         {
-            playerint -= 1;
+            carNumber -= 1;
         }
     }
 
@@ -206,7 +206,7 @@ public class Vehicle_Script : MonoBehaviour
     public void BuyCar()
     {
 
-        if (playerint == 2)
+        if (carNumber == 2)
         {
             // Exact funds are enough: with 250 the car is bought and 0 is left, and with 300 there
             // is 50 left.
@@ -221,7 +221,7 @@ public class Vehicle_Script : MonoBehaviour
                 NotEoughMoney.SetActive(true);
             }
         }
-        if (playerint == 3)
+        if (carNumber == 3)
         {
             if (PlayerPrefs.GetFloat("money") >= 500)
             {
@@ -233,7 +233,7 @@ public class Vehicle_Script : MonoBehaviour
                 NotEoughMoney.SetActive(true);
             }
         }
-        if (playerint == 4)
+        if (carNumber == 4)
         {
             if (PlayerPrefs.GetFloat("money") >= 750)
             {
@@ -245,7 +245,7 @@ public class Vehicle_Script : MonoBehaviour
                 NotEoughMoney.SetActive(true);
             }
         }
-        if (playerint == 5)
+        if (carNumber == 5)
         {
             if (PlayerPrefs.GetFloat("money") >= 1000)
             {
@@ -260,29 +260,29 @@ public class Vehicle_Script : MonoBehaviour
     }
     public void PlayButton()
     {
-        if (playerint == 1)
+        if (carNumber == 1)
         {
             // "car" is saved before the scene load so the chosen number 1 to 5 is already stored
             // when scene 10 starts.
             PlayerPrefs.SetInt("car", 1);
 			Application.LoadLevel(10);
         }
-        if (playerint == 2)
+        if (carNumber == 2)
         {
             PlayerPrefs.SetInt("car",2);
 			Application.LoadLevel(10);
         }
-        if (playerint == 3)
+        if (carNumber == 3)
         {
             PlayerPrefs.SetInt("car", 3);
 			Application.LoadLevel(10);
         }
-        if (playerint == 4)
+        if (carNumber == 4)
         {
             PlayerPrefs.SetInt("car", 4);
 			Application.LoadLevel(10);
         }
-        if (playerint == 5)
+        if (carNumber == 5)
         {
             PlayerPrefs.SetInt("car", 5);
 			Application.LoadLevel(10);
